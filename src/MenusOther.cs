@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Weihong.IMotion.Servo;
+using Weihong.IMotion.UI;
+
+namespace IMotionPlus
+{
+    /// <summary>
+    /// Placeholder container that adds no menu entries.
+    /// </summary>
+    public class MenusOther : MenuContainerBase
+    {
+        public MenusOther(System.Windows.Forms.Control container)
+            : base(container)
+        {
+        }
+
+        public override System.Collections.Generic.IEnumerable<WhMenuItem> CreateMenuItems()
+        {
+            // Returns an empty sequence.
+            yield break;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using Weihong.IMotion.Lib;
+using Weihong.IMotion.Servo;
+using Weihong.IMotion.UI;
+
+namespace IMotionPlus
+{
+    /// <summary>
+    /// Contributes no menu entries; the class still exists as a container.
+    /// </summary>
+    public class MenusPrintMessage : MenuContainerBase
+    {
+        public MenusPrintMessage(System.Windows.Forms.Control container)
+            : base(container)
+        {
+        }
+
+        public override System.Collections.Generic.IEnumerable<WhMenuItem> CreateMenuItems()
+        {                    
+            // Empty sequence, so nothing is added to the menu.
+            yield break;
+        }        
+    }
+}
