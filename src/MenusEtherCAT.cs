@@ -1,5 +1,5 @@
-using Weihong.IMotion.Servo;
-using Weihong.IMotion.UI;
+using Bravevia.IMotion.Servo;
+using Bravevia.IMotion.UI;
 
 namespace IMotionPlus
 {

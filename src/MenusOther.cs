@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using Weihong.IMotion.Servo;
-using Weihong.IMotion.UI;
+using Bravevia.IMotion.Servo;
+using Bravevia.IMotion.UI;
 
 namespace IMotionPlus
 {

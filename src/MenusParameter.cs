@@ -1,6 +1,6 @@
-using Weihong.IMotion.Data;
-using Weihong.IMotion.Servo;
-using Weihong.IMotion.UI;
+using Bravevia.IMotion.Data;
+using Bravevia.IMotion.Servo;
+using Bravevia.IMotion.UI;
 
 namespace IMotionPlus
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Weihong.IMotion.Servo;
-using Weihong.IMotion.UI;
+using Bravevia.IMotion.Servo;
+using Bravevia.IMotion.UI;
 
 namespace IMotionPlus
 {

@@ -1,6 +1,6 @@
-using Weihong.IMotion.Lib;
-using Weihong.IMotion.Servo;
-using Weihong.IMotion.UI;
+using Bravevia.IMotion.Lib;
+using Bravevia.IMotion.Servo;
+using Bravevia.IMotion.UI;
 
 namespace IMotionPlus
 {

@@ -1,5 +1,5 @@
-using Weihong.IMotion.Servo;
-using Weihong.IMotion.UI;
+using Bravevia.IMotion.Servo;
+using Bravevia.IMotion.UI;
 
 namespace IMotionPlus
 {
@@ -17,7 +17,7 @@ namespace IMotionPlus
         {
             // Shown only with no driver or a driver in servo mode.
             yield return new WhMenuItem("oscilloscope", (sender, e) => MenuClickDefaultUI(sender as WhMenuItem, typeof(WaveForm)))
-            { Image = IMotionPlus.Properties.Resources.chart_line, ParentPath = "Func", Index = 5, FuncRefresh = () => AppService.Driver == null || AppService.Driver.Mode == DriverMode.Servo, AllowSimu=true };
+            { Image = IMotionPlus.Properties.Resources.chart_line, ParentPath = "Func", Index = 5, Func = "wave", FuncRefresh = () => AppService.Driver == null || AppService.Driver.Mode == DriverMode.Servo, AllowSimu=true };
         }
     }
     /// <summary>
