@@ -100,7 +100,7 @@ namespace Bravevia.IMotion.Data
             get => Value.ToString();
             set
             {
-                if (!ParameterUtil.TryParse(value, out var v) || v < Minimum || v > Maximum)
+                if (!ParameterUtil.TryParse(value, out var v) || v < Minimum || v > Maximum || v == Value)
                     return;
                 if (Driver != null)
                 {

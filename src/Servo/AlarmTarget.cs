@@ -17,7 +17,7 @@ namespace Bravevia.IMotion.Servo
             return Driver.ReadAlarms(axis).Any(code => !mask.Contains(code));
         }
 
-        /// <summary>Writes &lt;AlarmMask&gt;&lt;Axis Id="0"&gt;codes&lt;/Axis&gt;…&lt;/AlarmMask&gt; under root.</summary>
+        /// <summary>Writes &lt;AlarmMask&gt;&lt;Axis Id="0" Codes="17,21"/&gt;…&lt;/AlarmMask&gt; under root.</summary>
         public void Export(XmlNode root)
         {
             var doc = root.OwnerDocument ?? (XmlDocument)root;
@@ -26,7 +26,7 @@ namespace Bravevia.IMotion.Servo
             {
                 var node = (XmlElement)masks.AppendChild(doc.CreateElement("Axis"));
                 node.SetAttribute("Id", axis.ToString());
-                node.InnerText = string.Join(",", Driver.ReadAlarmMask(axis));
+                node.SetAttribute("Codes", string.Join(",", Driver.ReadAlarmMask(axis)));
             }
         }
 
@@ -38,7 +38,7 @@ namespace Bravevia.IMotion.Servo
             foreach (XmlElement node in nodes)
             {
                 if (!byte.TryParse(node.GetAttribute("Id"), out var axis) || !Driver.AllAxes.Contains(axis)) continue;
-                Driver.WriteAlarmMask(axis, node.InnerText.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(int.Parse));
+                Driver.WriteAlarmMask(axis, node.GetAttribute("Codes").Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(int.Parse));
             }
         }
     }

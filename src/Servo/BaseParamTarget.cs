@@ -60,6 +60,13 @@ namespace Bravevia.IMotion.Servo
                 {
                     lock (Parameter.DriveSync)
                         p.Status = Driver.WriteValue(p.Axis, p.Register, p.Value) ? CommunicationStatus.Success : CommunicationStatus.Refused;
+                    // The drive's own copy of a detached parameter follows what was written.
+                    var own = Parameters.FirstOrDefault(q => q.Axis == p.Axis && q.Register == p.Register);
+                    if (p.Status == CommunicationStatus.Success && own != null && own != p && own.Value != p.Value)
+                    {
+                        own.Value = p.Value;
+                        own.Dirty = !ParameterUtil.IsUnsaveable(own);
+                    }
                 }
                 return true;
             });

@@ -51,8 +51,21 @@ namespace Bravevia.IMotion.UI
     /// <summary>
     /// The shell's area where function windows open.
     /// </summary>
-    public class FormPanel : Form
+    public class FormPanel : Form, IReservePermanent
     {
+        /// <summary>
+        /// An MDI child whose handle is made before its parent is shown stays hidden under Mono,
+        /// so the panel shows itself once the message loop runs.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (MdiParent != null && !Visible)
+            {
+                BeginInvoke(new Action(Show));
+            }
+        }
+
         /// <summary>
         /// When the shell closes, the windows inside are closed too, so they save their state.
         /// </summary>

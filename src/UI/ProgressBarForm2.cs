@@ -20,7 +20,7 @@ namespace Bravevia.IMotion.UI
             {
                 form.Controls.Add(new ProgressBar { Style = ProgressBarStyle.Marquee, Bounds = new Rectangle(10, 10, 340, 20) });
                 if (cancelable)
-                    form.Controls.Add(new Button { Text = Lang.GetText("cancel"), DialogResult = DialogResult.Cancel, Bounds = new Rectangle(270, 38, 80, 26) });
+                    form.Controls.Add(new Button { Text = Lang.GetText("Cancel"), DialogResult = DialogResult.Cancel, Bounds = new Rectangle(270, 38, 80, 26) });
                 timer.Tick += (s, e) => form.DialogResult = DialogResult.Cancel;
                 form.Shown += (s, e) =>
                 {

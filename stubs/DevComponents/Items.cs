@@ -142,7 +142,6 @@ namespace DevComponents.DotNetBar
                 d.DropDownItems.Clear();
                 foreach (var item in SubItems)
                 {
-                    item.View.TextImageRelation = TextImageRelation.ImageBeforeText;
                     d.DropDownItems.Add(item.View);
                 }
             }

@@ -85,20 +85,23 @@ namespace DevComponents.DotNetBar
             int left = 0;
             for (int i = 0; i < bars.Count; i++)
             {
-                int width = StretchLastRibbonBar && i == bars.Count - 1 ? Math.Max(0, Width - left) : bars[i].PreferredWidth;
+                // A bar gets its preferred width as far as the bars after it keep theirs; the rest overflows.
+                int room = Math.Max(0, Width - left - bars.Skip(i + 1).Sum(b => b.PreferredWidth));
+                int width = StretchLastRibbonBar && i == bars.Count - 1 ? room : Math.Min(bars[i].PreferredWidth, room);
                 bars[i].SetBounds(left, 0, width, Height);
                 left += width;
             }
         }
     }
 
-    /// <summary>A group of buttons in a ribbon panel, drawn by a menu strip (image above text).</summary>
+    /// <summary>A group of buttons in a ribbon panel, drawn by a tool strip whose rows wrap, so every item stays reachable.</summary>
     public class RibbonBar : Control
     {
-        private readonly MenuStrip strip = new MenuStrip
+        private readonly ToolStrip strip = new ToolStrip
         {
             Dock = DockStyle.Fill,
-            ImageScalingSize = new Size(32, 32)
+            GripStyle = ToolStripGripStyle.Hidden,
+            LayoutStyle = ToolStripLayoutStyle.Flow
         };
         private int preferredWidth;
 
@@ -134,15 +137,11 @@ namespace DevComponents.DotNetBar
 
         private void SyncItems()
         {
-            bool right = HorizontalItemAlignment == eHorizontalItemsAlignment.Right;
+            ((FlowLayoutSettings)strip.LayoutSettings).FlowDirection = HorizontalItemAlignment == eHorizontalItemsAlignment.Right ? FlowDirection.RightToLeft : FlowDirection.LeftToRight;
             strip.Items.Clear();
-            // Right-aligned items are stacked from the right edge, so they go in last first.
-            foreach (var item in right ? Items.Reverse() : Items)
+            foreach (var item in Items)
             {
-                var view = item.View;
-                view.TextImageRelation = TextImageRelation.ImageAboveText;
-                view.Alignment = right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
-                strip.Items.Add(view);
+                strip.Items.Add(item.View);
             }
         }
     }

@@ -74,7 +74,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             View.CellEndEdit += (s, e) => Grid.OnEndEdit(CellAt(e.RowIndex, e.ColumnIndex));
             View.UserDeletingRow += (s, e) => e.Cancel = e.Row.Tag == insertRow;
             View.RowsRemoved += View_RowsRemoved;
-            View.DataError += (s, e) => { System.Console.WriteLine("DATAERR " + e.Exception + " " + e.Context + " cancel=" + e.Cancel); e.ThrowException = false; };
+            View.DataError += (s, e) => e.ThrowException = false;
         }
 
         private DataGridView View => Grid.View;
@@ -290,7 +290,11 @@ namespace DevComponents.DotNetBar.SuperGrid
             }
             else if (MouseEditMode == MouseEditMode.SingleClick && !View.IsCurrentCellInEditMode)
             {
-                View.BeginEdit(true);
+                View.CurrentCell = View[e.ColumnIndex, e.RowIndex];
+                if (View.BeginEdit(true) && View.EditingControl is ComboBox box)
+                {
+                    box.DroppedDown = true;
+                }
             }
         }
 
