@@ -42,7 +42,7 @@ namespace Bravevia.IMotion.UI
             }
             allAxes.Text = Lang.GetText("all axes");
             allAxes.Visible = axes.Count > 1;
-            var ok = new Button { Text = Lang.GetText("OK"), Bounds = new Rectangle(334, 120, 80, 28), DialogResult = DialogResult.OK };
+            var ok = new Button { Text = Lang.GetText("Ok"), Bounds = new Rectangle(334, 120, 80, 28), DialogResult = DialogResult.OK };
             var cancel = new Button { Text = Lang.GetText("Cancel"), Bounds = new Rectangle(426, 120, 80, 28), DialogResult = DialogResult.Cancel };
             AcceptButton = ok;
             CancelButton = cancel;

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -25,7 +26,7 @@ namespace Bravevia.IMotion.UI
             device.Checked = true;
             var browse = new Button { Text = "...", Bounds = new Rectangle(338, 111, 30, 25) };
             browse.Click += (s, e) => log.Checked = (path.Text = Browse(path.Text)) != "";
-            var ok = new Button { Text = Lang.GetText("OK"), Bounds = new Rectangle(196, 152, 80, 28) };
+            var ok = new Button { Text = Lang.GetText("Ok"), Bounds = new Rectangle(196, 152, 80, 28) };
             ok.Click += (s, e) =>
             {
                 if (log.Checked && !File.Exists(path.Text))
@@ -39,7 +40,18 @@ namespace Bravevia.IMotion.UI
             AcceptButton = ok;
             CancelButton = cancel;
             Controls.AddRange(new Control[] { new Label { Text = description, Location = new Point(12, 10), AutoSize = true }, device, defaults, log, path, browse, ok, cancel });
+            if (Answer != null)
+            {
+                Load += (s, e) =>
+                {
+                    (Source, path.Text) = Answer();
+                    DialogResult = Source == ParameterSource.None ? DialogResult.Cancel : DialogResult.OK;
+                };
+            }
         }
+
+        /// <summary>For tests: the source (and file, for a log) to choose instead of asking; None cancels. Null asks.</summary>
+        public static Func<(ParameterSource source, string path)> Answer { get; set; }
 
         /// <summary>None unless the dialog was closed with OK.</summary>
         public ParameterSource Source { get; private set; }
