@@ -59,7 +59,7 @@ namespace IMotionPlus
                 // next save.
                 if (dataTypes.TryGetValue(item.DataType, out _))
                 {
-                    superGridControl1.PrimaryGrid.Rows.Add(new GridRow(item.Name, item.Address, item.DataType, null, "接收", "发送"));
+                    superGridControl1.PrimaryGrid.Rows.Add(new GridRow(item.Name, item.Address, item.DataType, null, Lang.GetText("receive"), Lang.GetText("send")));
                 }
             }
         }
