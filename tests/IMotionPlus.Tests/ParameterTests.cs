@@ -10,6 +10,7 @@ using Bravevia.IMotion.Lib;
 using Bravevia.IMotion.Servo;
 using Bravevia.IMotion.UI;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using Xunit;
 
 namespace IMotionPlus.Tests
@@ -47,6 +48,8 @@ namespace IMotionPlus.Tests
             TaskDialogEx.Answer = null;
             SelectDriverForm.Answer = null;
             SelectParameterSourceForm.Answer = null;
+            CompareSelectionForm.Answer = null;
+            CompareResultsForm.Answer = null;
             File.Delete(UserSettings.FilePath);
             File.Delete(file);
             SynchronizationContext.SetSynchronizationContext(null);
@@ -78,6 +81,10 @@ namespace IMotionPlus.Tests
             AppService.Driver.ReadValue(axis, Param(address, axis).Register, out var ram, out var eeprom);
             return (ram, eeprom);
         }
+
+        /// <summary>Waits for the window's first reads of every parameter (values, then ranges).</summary>
+        private static void WaitForReads() =>
+            Until(() => AppService.ParameterTarget.Parameters.All(p => !p.Enabled || p.ReadedState.HasFlag(ParameterReadedStatus.Default)));
 
         /// <summary>Types the path into the next file dialog and presses Open/Save (Mono runs the dialog as a form owned by it).</summary>
         private static void AnswerFileDialog(string path)
@@ -119,6 +126,81 @@ namespace IMotionPlus.Tests
             Assert.Equal(new[] { "P00.00", "P00.01", "P00.02" }, Rows);
             tree.SelectedNode = tree.Nodes[1];
             Assert.Equal(new[] { "P01.00", "P02.00", "P02.01", "P02.02" }, Rows);
+
+            // Each axis tab shows its own parameters and keeps its own category.
+            var tabs = Field<SuperTabStrip>("superTabStrip1");
+            tabs.SelectedTab = (SuperTabItem)tabs.Tabs[1];
+            Assert.Equal(new[] { "P00.00", "P00.01", "P00.02" }, Rows);
+            Assert.All(Grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(1, ((Parameter)r.DataBoundItem).Axis));
+            tabs.SelectedTab = (SuperTabItem)tabs.Tabs[0];
+            Assert.Equal(new[] { "P01.00", "P02.00", "P02.01", "P02.02" }, Rows);
+            Assert.Equal(0, ((Parameter)Grid.Rows[0].DataBoundItem).Axis);
+        }
+
+        [Fact]
+        public void Receive_ReadsCurrentAxisFromDrive()
+        {
+            Open(ParameterSource.Device);
+            WaitForReads();
+            AppService.Driver.WriteValue(0, Param("P00.02").Register, 1500);
+            AppService.Driver.WriteValue(1, Param("P00.02", 1).Register, 1500);
+
+            Click("btnReceive_Click");
+
+            Until(() => (string)Grid.Rows[2].Cells[3].Value == "1500");
+            Assert.Equal("3000", Param("P00.02", 1).EEPValue);
+        }
+
+        [Fact]
+        public void HexMode_ShowsAndReadsValuesInHex()
+        {
+            Open(ParameterSource.Default);
+            var cell = Grid.Rows[2].Cells[3];
+
+            Click("btnHexMode_Click");
+            Assert.Equal((Lang.GetText("16 base"), "0x0BB8"), (Field<ButtonX>("btnHexMode").Text, cell.FormattedValue));
+            Assert.Equal("500", cell.ParseFormattedValue("0x1F4", cell.InheritedStyle, null, null));
+
+            Click("btnHexMode_Click");
+            Assert.Equal((Lang.GetText("10 base"), "3000"), (Field<ButtonX>("btnHexMode").Text, cell.FormattedValue));
+        }
+
+        [Fact]
+        public void OptionList_WritesPickedValueAndRefusesOutOfRange()
+        {
+            Open(ParameterSource.Device);
+            WaitForReads();
+            Field<CheckBoxX>("chkSetValueDescription").Checked = true;
+            Grid.CurrentCell = Grid.Rows[0].Cells[3];
+            typeof(DataGridView).GetMethod("OnCellClick", Private).Invoke(Grid, new object[] { new DataGridViewCellEventArgs(3, 0) });
+            var combo = Field<ComboBoxEx>("comboBoxEx");
+            Assert.True(combo.Visible);
+            Assert.Equal(Param("P00.00").Inputs, combo.Items.Cast<string>());
+
+            // An option outside the parameter's range (0 to 2) is refused and leaves the value as it was.
+            combo.Items.Add("3:Not allowed");
+            combo.SelectedIndex = 3;
+            Assert.Equal(new[] { Lang.GetFormatText("Parameter value out of range", 0, 2) }, texts);
+            Assert.Equal(("0", false), (Param("P00.00").EEPValue, combo.Visible));
+
+            combo.SelectedIndex = 2;
+            Assert.Equal(("2", true, 2), (Param("P00.00").EEPValue, Param("P00.00").Dirty, Values("P00.00").ram));
+        }
+
+        [Fact]
+        public void Compare_DeviceWithDefaults_ListsDifferencesOfCurrentAxis()
+        {
+            Open(ParameterSource.Device);
+            WaitForReads();
+            Param("P01.00").EEPValue = "500";
+            Param("P01.00", 1).EEPValue = "600";
+            string[][] listed = null;
+            CompareSelectionForm.Answer = () => new[] { (ParameterSource.Device, (string)null), (ParameterSource.Default, null) };
+            CompareResultsForm.Answer = rows => listed = rows;
+
+            Click("btnCompare_Click");
+
+            Assert.Equal(new[] { new[] { "Axis 1", "P01.00", "Position loop gain", "500", "400" } }, listed);
         }
 
         [Fact]
@@ -126,7 +208,7 @@ namespace IMotionPlus.Tests
         {
             Open(ParameterSource.Device);
             Param("P00.01").EEPValue = "1";
-            Until(() => AppService.ParameterTarget.Parameters.All(p => !p.Enabled || p.ReadedState.HasFlag(ParameterReadedStatus.Default)));
+            WaitForReads();
             AnswerFileDialog(file);
             Click("btnExport_Click");
             Param("P00.01").EEPValue = "0";
