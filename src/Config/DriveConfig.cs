@@ -47,9 +47,11 @@ namespace Bravevia.IMotion.Config
             var root = XDocument.Load(path).Root;
             foreach (var e in root.Elements("Model"))
             {
+                var father = this[(string)e.Attribute("Father")];
                 items.Add(new DriveConfigItem
                 {
-                    Model = new DriveModelNode((string)e.Attribute("Name"), this[(string)e.Attribute("Father")]?.Model),
+                    Model = new DriveModelNode((string)e.Attribute("Name"), father?.Model),
+                    Firmware = e.Element("Firmware") ?? father?.Firmware,
                     Axes = ((string)e.Attribute("Axes")).Split(',').Select(byte.Parse).ToArray(),
                     Family = root.Elements("Family").First(f => (string)f.Attribute("Name") == (string)e.Attribute("Family"))
                 });

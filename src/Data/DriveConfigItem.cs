@@ -33,6 +33,8 @@ namespace Bravevia.IMotion.Data
         public DriveModelNode Model { get; internal set; }
         public byte[] Axes { get; internal set; }
         internal XElement Family { get; set; }
+        /// <summary>The firmware images offered for automatic update; null when none.</summary>
+        internal XElement Firmware { get; set; }
 
         /// <summary>The table "Param" or "ObjectParam".</summary>
         internal XElement GetTable(string name) => Family.Elements("Table").First(t => (string)t.Attribute("Name") == name);

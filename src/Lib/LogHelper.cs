@@ -77,12 +77,12 @@ namespace Bravevia.IMotion.Lib
     public static class EnumExtensions
     {
         /// <summary>
-        /// The [Description] text of the value, else its name.
+        /// The [Description] text of the value, else its name, in the current language.
         /// </summary>
         public static string GetDescription(this Enum value)
         {
             var field = value.GetType().GetField(value.ToString());
-            return field?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? value.ToString();
+            return Lang.GetText(field?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? value.ToString());
         }
     }
 }

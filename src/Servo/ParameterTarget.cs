@@ -14,7 +14,7 @@ namespace Bravevia.IMotion.Servo
             var model = DriveConfig.Instance[driver.OriginalModel] ?? DriveConfig.Instance.Items.First();
             var table = model.GetTable(name);
             var categories = table.Elements("Category").Select(e => new Category(e)).ToArray();
-            var axes = driver.AllAxes.Union(driver.ServoAxes).ToList();
+            var axes = driver.AllAxes;
             var parameters = new List<Parameter>();
             foreach (var axis in axes)
             {
@@ -31,6 +31,10 @@ namespace Bravevia.IMotion.Servo
                     {
                         lock (Parameter.DriveSync)
                             driver.InitValue(axis, p.Register, p.DEFValue, p.Minimum, p.Maximum);
+                    }
+                    else
+                    {
+                        p.Enabled = false;
                     }
                 }
             }

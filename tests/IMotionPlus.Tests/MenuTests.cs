@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Bravevia.IMotion.Data;
 using Bravevia.IMotion.Lib;
+using Bravevia.IMotion.Lib.Wnd;
 using Bravevia.IMotion.Servo;
 using Bravevia.IMotion.UI;
 using DevComponents.DotNetBar;
@@ -26,6 +27,7 @@ namespace IMotionPlus.Tests
         private readonly List<string> messages = new List<string>();
         private readonly string logFile = LogHelper.FilePath;
         private readonly DriverMode standInMode = StandInDrive.Attached[0].Mode;
+        private readonly string standInModel = StandInDrive.Attached[0].Model;
         private Shell shell;
 
         public MenuTests()
@@ -50,6 +52,7 @@ namespace IMotionPlus.Tests
                 shell.Dispose();
             }
             StandInDrive.Attached[0].Mode = standInMode;
+            StandInDrive.Attached[0].Model = standInModel;
             AppService.Driver = null;
             TaskDialogEx.Answer = null;
             SelectDriverForm.Answer = null;
@@ -141,6 +144,17 @@ namespace IMotionPlus.Tests
             Click("oscilloscope");
             Assert.Same(wave, Panel.Controls.OfType<WaveForm>().Single());
             Assert.Same(wave, Panel.Controls[0]);
+        }
+
+        [Theory]
+        [InlineData("SD200", typeof(AutoUpdateForm))]
+        [InlineData("SD100", typeof(ManualUpdateForm))]
+        public void UpgradeFirmware_OpensTheWindowTheModelsFirmwareListCallsFor(string model, Type form)
+        {
+            StandInDrive.Attached[0].Model = model;
+            Open("Motion");
+            Click("upgrade firmware");
+            Assert.IsType(form, Panel.Controls.OfType<BusinessForm>().Single());
         }
 
         [Theory]

@@ -43,6 +43,7 @@ namespace IMotionPlus.Tests
         {
             form?.Dispose();
             StandInDrive.Attached[0].Mode = DriverMode.Motion;
+            StandInDrive.Attached[0].Connected = true;
             AppService.Driver.AllAxes.ForEach(axis => AppService.Driver.RestoreFactory(axis));
             AppService.Clear();
             TaskDialogEx.Answer = null;
@@ -248,20 +249,22 @@ namespace IMotionPlus.Tests
         }
 
         [Fact]
-        public void Send_WritesChangedValuesAndReportsRefused()
+        public void Send_WritesDefaultsOfCurrentAxisAndReportsRefused()
         {
             Param("P01.00").EEPValue = "999";
             Param("P01.00", 1).EEPValue = "999";
             Open(ParameterSource.Default);
 
+            // P03.01 is an SD100 parameter: not listed, not sent.
             Click("btnSend_Click");
-
-            // Only the current axis is sent; P03.01 is an SD100 parameter the SD200 refuses.
             Assert.Equal(400, Values("P01.00").ram);
             Assert.Equal(999, Values("P01.00", 1).ram);
-            Assert.Equal(new[] { Lang.GetText("Some parameters transfers failed") }, texts);
-            var refused = Field<ParameterManagement>("management").GetParameters().Where(p => p.Status == CommunicationStatus.Refused);
-            Assert.Equal(new[] { "P03.01" }, refused.Select(p => p.Address));
+            Assert.Equal(new[] { Lang.GetText("transfer parameters", Lang.Status.Success) }, texts);
+            Assert.DoesNotContain(Field<ParameterManagement>("management").GetParameters(), p => p.Address == "P03.01" && p.Enabled);
+
+            StandInDrive.Attached[0].Connected = false;
+            Click("btnSend_Click");
+            Assert.Equal(Lang.GetText("Some parameters transfers failed"), texts.Last());
         }
 
         [Fact]
