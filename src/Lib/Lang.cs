@@ -113,7 +113,7 @@ namespace Bravevia.IMotion.Lib
     {
         public static string Folder { get; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IMotionPlus");
 
-        /// <summary>The settings file; tests may point it elsewhere.</summary>
+        /// <summary>The settings file.</summary>
         public static string FilePath { get; set; } = Path.Combine(Folder, "Settings.xml");
 
         public static string Get(string key)

@@ -16,27 +16,13 @@ namespace Bravevia.IMotion.Servo
         public override string ToString() => $"{Model} (USB {Index + 1})";
     }
 
-    /// <summary>Firmware versions of the drive's processors.</summary>
+    /// <summary>Firmware versions of the drive's processors, as the version event reports them.</summary>
     public class DriverVersion
     {
-        public DriverVersion(string dsp, string fpga)
-        {
-            Dsp = dsp;
-            Fpga = fpga;
-        }
-
-        public string Dsp { get; }
-        public string Fpga { get; }
     }
 
-    /// <summary>Version of the drive's boot loader.</summary>
+    /// <summary>Version of the drive's boot loader, as the version event reports it.</summary>
     public class BootVersion
     {
-        public BootVersion(string version)
-        {
-            Version = version;
-        }
-
-        public string Version { get; }
     }
 }

@@ -21,7 +21,7 @@ namespace Bravevia.IMotion.Servo
         private readonly StandInDrive device;
         private readonly DriveConfigItem model;
         private readonly DriveMemory memory;
-        private string displayedModel, dspVersion, fpgaVersion, bootVersion;
+        private string displayedModel, dspVersion, fpgaVersion;
         private DriverMode mode;
 
         /// <summary>A drive attached over USB.</summary>
@@ -71,7 +71,6 @@ namespace Bravevia.IMotion.Servo
                 Mode = device.Mode;
                 DspVersion = device.DspVersion;
                 FpgaVersion = device.FpgaVersion;
-                bootVersion = device.BootVersion;
                 DeviceType = DeviceType.USB;
             }
             else
@@ -79,15 +78,14 @@ namespace Bravevia.IMotion.Servo
                 OriginalModel = model.Name;
                 AllAxes = model.Axes.ToList();
                 Mode = DriverMode.Simulation;
-                DspVersion = FpgaVersion = bootVersion = "-";
+                DspVersion = FpgaVersion = "-";
                 DeviceType = DeviceType.Simulation;
             }
             DisplayedModel = OriginalModel;
             IsOpen = true;
             Communicator.Channel.Status = ChannelStatus.Open;
             Communicator.Start();
-            var versions = (new DriverVersion(DspVersion, FpgaVersion), new BootVersion(bootVersion));
-            Post(() => OnVersionRead?.Invoke(this, new EventArgs<(DriverVersion, BootVersion)>(versions)));
+            Post(() => OnVersionRead?.Invoke(this, new EventArgs<(DriverVersion, BootVersion)>((new DriverVersion(), new BootVersion()))));
             Post(() => OnConnectTypeChanged?.Invoke());
             Post(() => OnConnectStatusChanged?.Invoke(true));
         }

@@ -32,17 +32,6 @@ namespace Bravevia.IMotion.UI
                 grid.Rows.Add(p.Axis.GetAxisName(), p.Address, p.Name, d.Left?.EEPValue ?? "-", d.Right?.EEPValue ?? "-");
             }
             Controls.Add(grid);
-            if (Answer != null)
-            {
-                Load += (s, e) =>
-                {
-                    Answer(grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value as string).ToArray()).ToArray());
-                    DialogResult = DialogResult.Cancel;
-                };
-            }
         }
-
-        /// <summary>For tests: receives the listed rows (axis, address, name, left, right) and closes the window. Null shows it.</summary>
-        public static System.Action<string[][]> Answer { get; set; }
     }
 }

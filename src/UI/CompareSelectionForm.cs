@@ -47,20 +47,7 @@ namespace Bravevia.IMotion.UI
             AcceptButton = ok;
             CancelButton = cancel;
             Controls.AddRange(new Control[] { allAxes, ok, cancel });
-            if (Answer != null)
-            {
-                Load += (s, e) =>
-                {
-                    var choices = Answer();
-                    for (int i = 0; choices != null && i < 2; i++)
-                        (combos[i].SelectedIndex, paths[i].Text) = (System.Array.IndexOf(sources, choices[i].source), choices[i].path);
-                    DialogResult = choices == null ? DialogResult.Cancel : DialogResult.OK;
-                };
-            }
         }
-
-        /// <summary>For tests: the two sources (and files, for logs) to choose instead of asking; a null answer cancels. Null asks.</summary>
-        public static System.Func<(ParameterSource source, string path)[]> Answer { get; set; }
 
         public (List<byte> axes, ParameterSource source, string path) Manager1 => Get(0);
         public (List<byte> axes, ParameterSource source, string path) Manager2 => Get(1);

@@ -42,11 +42,6 @@ namespace Bravevia.IMotion.UI
         /// <summary>Owner of the dialog.</summary>
         public static new Form ParentForm { get; set; }
         public static SelectDriverForm Instance => instance ?? (instance = new SelectDriverForm());
-        /// <summary>
-        /// For tests: given the entries (attached drives, then drive models), returns the index to
-        /// choose (-1 cancels) instead of showing the dialog. Null shows the dialog.
-        /// </summary>
-        public static Func<object[], int> Answer { get; set; }
 
         public static void InitDriver(Func<DeviceInfo, bool> physical, Func<DriveConfigItem, bool> simulated)
         {
@@ -54,7 +49,7 @@ namespace Bravevia.IMotion.UI
             form.physical = physical;
             form.simulated = simulated;
             form.entries = AdapterManagement.Devices.Cast<object>().Concat(DriveConfig.Instance.Items).ToArray();
-            var choice = Answer != null ? Answer(form.entries) : form.Ask();
+            var choice = form.Ask();
             if (choice >= 0 && choice < form.entries.Length) form.Choose(choice);
         }
 

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -40,18 +39,7 @@ namespace Bravevia.IMotion.UI
             AcceptButton = ok;
             CancelButton = cancel;
             Controls.AddRange(new Control[] { new Label { Text = description, Location = new Point(12, 10), AutoSize = true }, device, defaults, log, path, browse, ok, cancel });
-            if (Answer != null)
-            {
-                Load += (s, e) =>
-                {
-                    (Source, path.Text) = Answer();
-                    DialogResult = Source == ParameterSource.None ? DialogResult.Cancel : DialogResult.OK;
-                };
-            }
         }
-
-        /// <summary>For tests: the source (and file, for a log) to choose instead of asking; None cancels. Null asks.</summary>
-        public static Func<(ParameterSource source, string path)> Answer { get; set; }
 
         /// <summary>None unless the dialog was closed with OK.</summary>
         public ParameterSource Source { get; private set; }

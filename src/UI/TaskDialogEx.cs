@@ -14,13 +14,10 @@ namespace Bravevia.IMotion.UI
     {
         private static readonly eTaskDialogButton[] order =
         {
-            eTaskDialogButton.Ok, eTaskDialogButton.Yes, eTaskDialogButton.No, eTaskDialogButton.Retry, eTaskDialogButton.Cancel, eTaskDialogButton.Close
+            eTaskDialogButton.Ok, eTaskDialogButton.Yes, eTaskDialogButton.No, eTaskDialogButton.Cancel
         };
 
         public static IWin32Window Owner { get; set; }
-
-        /// <summary>Test hook: when set, answers instead of showing a dialog.</summary>
-        public static Func<string, eTaskDialogButton, eTaskDialogResult> Answer { get; set; }
 
         public static eTaskDialogResult Info(string text) => Show("Prompt", text, null, eTaskDialogButton.Ok);
 
@@ -44,8 +41,6 @@ namespace Bravevia.IMotion.UI
 
         private static eTaskDialogResult Show(string title, string text, string detail, eTaskDialogButton buttons)
         {
-            if (Answer != null) return Answer(text, buttons);
-
             // Closing the window without a button counts as Cancel (or No, or None).
             var result = buttons.HasFlag(eTaskDialogButton.Cancel) ? eTaskDialogResult.Cancel
                 : buttons.HasFlag(eTaskDialogButton.No) ? eTaskDialogResult.No : eTaskDialogResult.None;

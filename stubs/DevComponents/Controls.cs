@@ -141,11 +141,7 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
 
-        public bool Value
-        {
-            get { return Checked; }
-            set { Checked = value; }
-        }
+        public bool Value => Checked;
 
         public string OnText
         {

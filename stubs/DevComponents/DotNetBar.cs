@@ -79,20 +79,17 @@ namespace DevComponents.DotNetBar
     {
         public RoundRectangleShapeDescriptor(int cornerSize)
         {
-            CornerSize = cornerSize;
         }
-
-        public int CornerSize { get; }
     }
 
     [Flags]
     public enum eTaskDialogButton
     {
-        None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32,
-        OkCancel = Ok | Cancel, YesNo = Yes | No
+        None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8,
+        OkCancel = Ok | Cancel
     }
 
-    public enum eTaskDialogResult { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32 }
+    public enum eTaskDialogResult { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8 }
 
     public enum eBarType { Toolbar, StatusBar }
     public enum eButtonColor { Default, BlueWithBackground }
@@ -111,11 +108,6 @@ namespace DevComponents.DotNetBar.Metro.ColorTables
     {
         public MetroColorGeneratorParameters(Color canvasColor, Color baseColor)
         {
-            CanvasColor = canvasColor;
-            BaseColor = baseColor;
         }
-
-        public Color CanvasColor { get; }
-        public Color BaseColor { get; }
     }
 }

@@ -91,9 +91,6 @@ namespace DevComponents.DotNetBar
             set { enabled = value; Sync(); }
         }
 
-        /// <summary>Raised after any change of the item's state.</summary>
-        internal event Action Changed;
-
         internal ToolStripItem View
         {
             get
@@ -132,7 +129,6 @@ namespace DevComponents.DotNetBar
             {
                 UpdateView(view);
             }
-            Changed?.Invoke();
         }
 
         private void SyncSubItems()
@@ -145,7 +141,6 @@ namespace DevComponents.DotNetBar
                     d.DropDownItems.Add(item.View);
                 }
             }
-            Changed?.Invoke();
         }
 
         protected override void Dispose(bool disposing)
@@ -162,18 +157,11 @@ namespace DevComponents.DotNetBar
     public class ButtonItem : BaseItem
     {
         private Image image;
-        private bool isChecked;
 
         public Image Image
         {
             get { return image; }
             set { image = value; Sync(); }
-        }
-
-        public bool Checked
-        {
-            get { return isChecked; }
-            set { isChecked = value; Sync(); }
         }
 
         public bool AutoExpandOnClick { get; set; }
@@ -186,7 +174,6 @@ namespace DevComponents.DotNetBar
         {
             base.UpdateView(v);
             v.Image = image;
-            ((ToolStripMenuItem)v).Checked = isChecked;
         }
     }
 

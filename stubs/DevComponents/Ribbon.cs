@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    /// <summary>A row of tabs (its Items) above the panel of the checked tab.</summary>
+    /// <summary>A row of tabs (its Items) above the ribbon's panel.</summary>
     public class RibbonControl : Control
     {
         private readonly ToolStrip tabs = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.None };
@@ -34,28 +34,7 @@ namespace DevComponents.DotNetBar
             tabs.Items.Clear();
             foreach (var tab in Items.OfType<RibbonTabItem>())
             {
-                tab.Click -= Tab_Click;
-                tab.Click += Tab_Click;
-                tab.Changed -= ShowPanels;
-                tab.Changed += ShowPanels;
                 tabs.Items.Add(tab.View);
-            }
-            ShowPanels();
-        }
-
-        private void Tab_Click(object sender, EventArgs e)
-        {
-            foreach (var tab in Items.OfType<RibbonTabItem>())
-            {
-                tab.Checked = tab == sender;
-            }
-        }
-
-        private void ShowPanels()
-        {
-            foreach (var tab in Items.OfType<RibbonTabItem>().Where(t => t.Panel != null))
-            {
-                tab.Panel.Visible = tab.Checked;
             }
         }
 

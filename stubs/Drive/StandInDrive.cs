@@ -25,7 +25,6 @@ namespace Bravevia.IMotion.Lib
         public bool Connected { get; set; } = true;
         public string DspVersion { get; set; }
         public string FpgaVersion { get; set; }
-        public string BootVersion { get; set; }
         public DriveMemory Memory { get; set; }
 
         private static List<StandInDrive> Load()
@@ -42,7 +41,6 @@ namespace Bravevia.IMotion.Lib
                     Mode = (DriverMode)Enum.Parse(typeof(DriverMode), (string)d.Attribute("mode") ?? "Motion"),
                     DspVersion = (string)d.Attribute("dsp"),
                     FpgaVersion = (string)d.Attribute("fpga"),
-                    BootVersion = (string)d.Attribute("boot"),
                     Memory = new DriveMemory(Hex(d, "addressStart"), Hex(d, "addressEnd"))
                 };
                 foreach (var a in axes)

@@ -111,7 +111,6 @@ namespace Bravevia.IMotion.UI.Controls
 
     public class MotorAnalyzeStudyForm : BusinessForm
     {
-        public MotorAnalyzeStudyForm() { Text = Lang.GetText("motor parameter identification"); }
     }
 
     public class RegisterForm : BusinessForm
@@ -135,7 +134,6 @@ namespace Bravevia.IMotion.UI.Controls
 
     public class MotionForm : BusinessForm
     {
-        public MotionForm() { Text = Lang.GetText("trial run"); }
     }
 
     public class SetZoneForm : BusinessForm

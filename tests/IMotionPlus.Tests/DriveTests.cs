@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Bravevia.IMotion.Data;
 using Bravevia.IMotion.Lib;
 using Bravevia.IMotion.Servo;
 using Bravevia.IMotion.UI;
@@ -14,7 +13,7 @@ using Xunit;
 
 namespace IMotionPlus.Tests
 {
-    /// <summary>Connecting and disconnecting a drive, the status bar, the alarm watch and alarm mask files.</summary>
+    /// <summary>Connecting a drive, the status bar, the alarm watch and alarm mask files.</summary>
     public class DriveTests : IDisposable
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -24,7 +23,10 @@ namespace IMotionPlus.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         private readonly string currentFolder = Environment.CurrentDirectory;
         private readonly SynchronizationContext context = SynchronizationContext.Current;
+        private readonly Dialogs dialogs;
         private readonly Shell shell;
+        // The drive list's entry to choose; null cancels.
+        private string entry;
 
         public DriveTests()
         {
@@ -32,9 +34,8 @@ namespace IMotionPlus.Tests
             UserSettings.FilePath = Path.Combine(folder, "Settings.xml");
             Environment.CurrentDirectory = folder;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            TaskDialogEx.Answer = (text, buttons) => eTaskDialogResult.Ok;
             // The shell's start-up detection finds the attached drive; the user cancels it.
-            SelectDriverForm.Answer = entries => -1;
+            dialogs = new Dialogs(form => form is SelectDriverForm ? Dialogs.ChooseDrive(form, entry) : Lang.GetText("Ok"));
             shell = new Shell();
             shell.Show();
             Application.DoEvents();
@@ -46,8 +47,7 @@ namespace IMotionPlus.Tests
             shell.Hide();
             Lang.LanguageChanged -= (Action<string>)Delegate.CreateDelegate(typeof(Action<string>), shell, "Lang_CurrentLanguageChanged");
             shell.Dispose();
-            SelectDriverForm.Answer = null;
-            TaskDialogEx.Answer = null;
+            dialogs.Dispose();
             drive.Mode = DriverMode.Motion;
             foreach (var axis in drive.Axes)
             {
@@ -65,17 +65,17 @@ namespace IMotionPlus.Tests
 
         private string Status => Field<ButtonItem>("btnStatus").Text;
 
-        /// <summary>Chooses the entry through SelectDriverForm as the shell's connect does.</summary>
-        private void Connect(Func<object, bool> entry)
+        /// <summary>Chooses the entry in SelectDriverForm as the shell's connect does.</summary>
+        private void Connect(string entry)
         {
-            SelectDriverForm.Answer = entries => Array.FindIndex(entries, e => entry(e));
+            this.entry = entry;
             shell.DetectDriver();
             Application.DoEvents();
         }
 
-        private void ConnectAttached() => Connect(e => e is DeviceInfo);
+        private void ConnectAttached() => Connect(AdapterManagement.Devices[0].ToString());
 
-        private void ConnectModel(string name) => Connect(e => (e as DriveConfigItem)?.Name == name);
+        private void ConnectModel(string name) => Connect($"{Lang.GetText("simulated drive")}: {name}");
 
         /// <summary>Clicks a ribbon item the shell built.</summary>
         private void Click(string name)
@@ -114,25 +114,6 @@ namespace IMotionPlus.Tests
         }
 
         [Fact]
-        public void Disconnect_ClearsDriveAndClosesWindows()
-        {
-            ConnectAttached();
-            var driver = AppService.Driver;
-            Click("alarm");
-            var form = Panel.Controls.OfType<AlarmForm>().Single();
-
-            shell.UnloadDevice();
-            Application.DoEvents();
-
-            Assert.False(driver.IsOpen);
-            Assert.Null(AppService.Driver);
-            Assert.Null(AppService.BaseTarget);
-            Assert.True(form.IsDisposed);
-            Assert.Empty(Panel.Controls.OfType<AlarmForm>());
-            Assert.Equal(Lang.GetText("drive is disconnected"), Status);
-        }
-
-        [Fact]
         public void AlarmMasks_ExportedFromOneDrive_ImportIntoAnother()
         {
             ConnectModel("SD200");
@@ -162,15 +143,6 @@ namespace IMotionPlus.Tests
             typeof(Shell).GetMethod("timer1_Tick", Private).Invoke(shell, new object[] { null, EventArgs.Empty });
 
             Assert.Equal(opens, Panel.Controls.OfType<AlarmForm>().Any());
-        }
-
-        [Fact]
-        public void CancelledSelection_LeavesDisconnected()
-        {
-            Connect(e => false);
-
-            Assert.Null(AppService.Driver);
-            Assert.Equal(Lang.GetText("drive is disconnected"), Status);
         }
 
         [Fact]

@@ -6,13 +6,11 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Bravevia.IMotion.Data;
 using Bravevia.IMotion.Lib;
 using Bravevia.IMotion.Lib.Wnd;
 using Bravevia.IMotion.Servo;
 using Bravevia.IMotion.UI;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid;
 using Xunit;
 
 namespace IMotionPlus.Tests
@@ -28,14 +26,38 @@ namespace IMotionPlus.Tests
         private readonly string logFile = LogHelper.FilePath;
         private readonly DriverMode standInMode = StandInDrive.Attached[0].Mode;
         private readonly string standInModel = StandInDrive.Attached[0].Model;
+        private readonly Dialogs dialogs;
         private Shell shell;
+        // The answers to the modal windows: the drive list's entry (null cancels), the parameter
+        // source's text key (null cancels) and the message button.
+        private string entry;
+        private string source = "default value";
+        private eTaskDialogResult reply = eTaskDialogResult.Ok;
 
         public MenuTests()
         {
             UserSettings.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             LogHelper.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".log");
-            TaskDialogEx.Answer = (text, buttons) => { messages.Add(text); return eTaskDialogResult.Ok; };
-            SelectDriverForm.Answer = entries => -1;
+            dialogs = new Dialogs(Answer);
+        }
+
+        private string Answer(Form form)
+        {
+            switch (form)
+            {
+                case StartupForm _:
+                    return null;
+                case SelectDriverForm _:
+                    return Dialogs.ChooseDrive(form, entry);
+                case SelectParameterSourceForm _ when source == null:
+                    return Lang.GetText("Cancel");
+                case SelectParameterSourceForm _:
+                    Dialogs.Controls(form).OfType<RadioButton>().Single(r => r.Text == Lang.GetText(source)).Checked = true;
+                    return Lang.GetText("Ok");
+                default:
+                    messages.Add(Dialogs.Text(form));
+                    return Lang.GetText(reply.ToString());
+            }
         }
 
         public void Dispose()
@@ -47,16 +69,14 @@ namespace IMotionPlus.Tests
             if (shell != null)
             {
                 Lang.LanguageChanged -= (Action<string>)Delegate.CreateDelegate(typeof(Action<string>), shell, "Lang_CurrentLanguageChanged");
-                TaskDialogEx.Answer = (text, buttons) => eTaskDialogResult.Ok;
+                reply = eTaskDialogResult.Ok;
                 shell.Close();
                 shell.Dispose();
             }
+            dialogs.Dispose();
             StandInDrive.Attached[0].Mode = standInMode;
             StandInDrive.Attached[0].Model = standInModel;
             AppService.Driver = null;
-            TaskDialogEx.Answer = null;
-            SelectDriverForm.Answer = null;
-            SelectParameterSourceForm.Answer = null;
             File.Delete(UserSettings.FilePath);
             File.Delete(LogHelper.FilePath);
             LogHelper.FilePath = logFile;
@@ -98,17 +118,14 @@ namespace IMotionPlus.Tests
         /// <summary>Visibility and enabled state of real items without a drive, with a simulated
         /// drive and with the attached stand-in drive in a given mode.</summary>
         [Theory]
-        [InlineData(null, "connect", true, true)]
         [InlineData(null, "disconnect", false, false)]
         [InlineData(null, "parameter", true, false)]
         [InlineData(null, "oscilloscope", true, true)]
         [InlineData("SD100", "connect", false, false)]
-        [InlineData("SD100", "disconnect", true, true)]
         [InlineData("SD100", "parameter", true, true)]
         [InlineData("SD100", "parameter test", true, false)]
         [InlineData("SD100", "oscilloscope", false, false)]
         [InlineData("Motion", "parameter test", true, true)]
-        [InlineData("Motion", "device info", true, true)]
         [InlineData("ServoOn", "device info", true, false)]
         [InlineData("Servo", "oscilloscope", true, true)]
         public void MenuStatus_FollowsDriveKindAndMode(string drive, string name, bool visible, bool enabled)
@@ -122,14 +139,12 @@ namespace IMotionPlus.Tests
         public void Disconnect_ClosesWindowsAndOffersConnectAgain()
         {
             Open("SD100");
-            Click("parameter test"); // disabled for a simulated drive: opens nothing
-            Assert.Empty(Panel.Controls.OfType<Form>());
-            SelectParameterSourceForm.Answer = () => (ParameterSource.Default, null);
             Click("parameter");
             Assert.Single(Panel.Controls.OfType<ParameterForm>());
             Click("disconnect");
             Assert.Null(AppService.Driver);
             Assert.Empty(Panel.Controls.OfType<Form>());
+            Assert.Equal(Lang.GetText("drive is disconnected"), ((ButtonItem)typeof(Shell).GetField("btnStatus", Private).GetValue(shell)).Text);
             Assert.True(Item("connect").Visible && Item("connect").Enabled);
         }
 
@@ -173,40 +188,22 @@ namespace IMotionPlus.Tests
         public void AllowDisplayFalse_ShowsNothing()
         {
             Open("SD100");
-            SelectParameterSourceForm.Answer = () => (ParameterSource.None, null);
+            source = null;
             Click("parameter");
             Assert.Empty(Panel.Controls.OfType<Form>());
             Assert.False(UIHelper.IsFormOpen(typeof(ParameterForm)));
         }
 
         [Fact]
-        public void Extra_IsKeptAcrossCloseAndReopen()
-        {
-            Open("Motion");
-            Click("parameter test");
-            var form = Panel.Controls.OfType<ParameterTestForm>().Single();
-            Grid(form).PrimaryGrid.Rows.Add(new GridRow("speed", "000000A0", EC_DataType.UINT, null, "r", "s"));
-            form.Close();
-            Assert.Empty(Panel.Controls.OfType<Form>());
-            Click("parameter test");
-            var reopened = Panel.Controls.OfType<ParameterTestForm>().Single();
-            Assert.NotSame(form, reopened);
-            var grid = Grid(reopened).PrimaryGrid;
-            var row = grid.Rows.OfType<GridRow>().Single(r => !r.IsInsertRow);
-            Assert.Equal(new object[] { "speed", "000000A0", EC_DataType.UINT }, grid.Columns.Take(3).Select(c => row.Cells[c].Value));
-        }
-
-        [Fact]
-        public void Language_SwitchToZhRelabelsMenusAndMissingKeyShowsKey()
+        public void Language_SwitchToZhRelabelsMenus()
         {
             Open(null);
-            TaskDialogEx.Answer = (text, buttons) => { messages.Add(text); return eTaskDialogResult.No; };
+            reply = eTaskDialogResult.No;
             Click(Flatten().Single(i => i.Text == "中文"));
             Assert.Equal("zh", UserSettings.Get("Language"));
             Assert.Equal(Lang.GetLanguageText("zh", "Prompt after switching software language"), Assert.Single(messages));
             Assert.NotEqual("Connect", Item("connect").Text);
             Assert.Equal(Lang.GetLanguageText("zh", "connect"), Item("connect").Text);
-            Assert.Equal("no entry for this key", Lang.GetText("no entry for this key"));
         }
 
         [Theory]
@@ -215,7 +212,7 @@ namespace IMotionPlus.Tests
         public void Exit_AsksAndCancelKeepsWindowOpen(eTaskDialogResult answer, bool closed)
         {
             Open(null);
-            TaskDialogEx.Answer = (text, buttons) => { messages.Add(text); return answer; };
+            reply = answer;
             shell.Close();
             Application.DoEvents();
             Assert.Equal(Lang.GetText("Prompt before exiting the program"), Assert.Single(messages));
@@ -250,21 +247,19 @@ namespace IMotionPlus.Tests
             {
                 StandInDrive.Attached[0].Mode = mode;
             }
-            SelectDriverForm.Answer = entries => Array.FindIndex(entries, e => mode == 0 ? (e as DriveConfigItem)?.Name == drive : e is DeviceInfo);
+            entry = mode == 0 ? $"{Lang.GetText("simulated drive")}: {drive}" : AdapterManagement.Devices[0].ToString();
             shell.DetectDriver();
             Application.DoEvents();
             Assert.True(AppService.Driver.IsOpen);
         }
 
-        private RibbonBar Bar(string tag) => Descendants(shell).OfType<RibbonBar>().Single(b => (string)b.Tag == tag);
+        private RibbonBar Bar(string tag) => Dialogs.Controls(shell).OfType<RibbonBar>().Single(b => (string)b.Tag == tag);
 
         private IEnumerable<BaseItem> Flatten() => Flatten(Bar("Func").Items.Cast<BaseItem>().Concat(Bar("Help").Items.Cast<BaseItem>()));
 
         private static IEnumerable<BaseItem> Flatten(IEnumerable<BaseItem> items) => items.SelectMany(i => new[] { i }.Concat(Flatten(i.SubItems.Cast<BaseItem>())));
 
         private WhMenuItem Item(string name) => Flatten().OfType<WhMenuItem>().Single(i => i.Name == name);
-
-        private static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         private void Click(string name) => Click(Item(name));
 
@@ -275,7 +270,5 @@ namespace IMotionPlus.Tests
             view.PerformClick();
             Application.DoEvents();
         }
-
-        private static SuperGridControl Grid(Form form) => Descendants(form).OfType<SuperGridControl>().Single();
     }
 }

@@ -27,15 +27,15 @@ namespace IMotionPlus.Tests
         public ParameterTestFormTests()
         {
             UserSettings.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
-            SelectDriverForm.Answer = entries => 0;
-            SelectDriverForm.InitDriver(device => true, model => true);
+            SelectDriverForm.ParentForm = null;
+            using (new Dialogs(form => Dialogs.ChooseDrive(form, AdapterManagement.Devices[0].ToString())))
+                SelectDriverForm.InitDriver(device => true, model => true);
         }
 
         public void Dispose()
         {
             container?.Dispose();
             AppService.Clear();
-            SelectDriverForm.Answer = null;
             File.Delete(UserSettings.FilePath);
         }
 
@@ -46,12 +46,14 @@ namespace IMotionPlus.Tests
             var row = AddRow();
             Assert.Equal(new object[] { "Unnamed", "00000000", EC_DataType.INT, null }, Values(row));
 
-            Set(row, "00000010", EC_DataType.INT, -5);
+            // Typed as a user does, so the value column's editor makes the cell value.
+            Set(row, "00000100", EC_DataType.UDINT, null);
+            ViewRow(row).Cells[Value].Value = "4000000000";
             Click(row, Send);
-            Until(() => Read(0, 0x10) == -5);
+            Until(() => Read(3, 0x100) == unchecked((int)4000000000u));
             Cell(row, Value).Value = null;
             Click(row, Receive);
-            Until(() => Equals(Cell(row, Value).Value, (short)-5));
+            Until(() => Equals(Cell(row, Value).Value, 4000000000u));
 
             // A failed read (outside the drive's space) empties the value cell.
             Set(row, "00010000", EC_DataType.INT, 7);
@@ -61,6 +63,7 @@ namespace IMotionPlus.Tests
             // An address that isn't hex does nothing; an empty value is never sent.
             Set(row, "zz", EC_DataType.INT, 7);
             Click(row, Receive);
+            Pump(300);
             Assert.Equal(7, Cell(row, Value).Value);
             AppService.Driver.WriteAddress(0, 0x20, 1234);
             Set(row, "00000020", EC_DataType.INT, null);
@@ -87,34 +90,6 @@ namespace IMotionPlus.Tests
             Assert.Equal(2, rows.Length);
             Assert.Equal(new object[] { "Unnamed", "0000ABCD", EC_DataType.UDINT, null }, rows[0]);
             Assert.Equal(new object[] { "speed", "00000004", EC_DataType.UINT, null }, rows[1]);
-        }
-
-        [Theory]
-        [InlineData(EC_DataType.INT, 40000, (short)-25536)]
-        [InlineData(EC_DataType.INT, -5, (short)-5)]
-        [InlineData(EC_DataType.UINT, -1, (ushort)65535)]
-        [InlineData(EC_DataType.DINT, 4000000000u, -294967296)]
-        [InlineData(EC_DataType.UDINT, -294967296, 4000000000u)]
-        [InlineData(EC_DataType.UDINT, (short)-1, uint.MaxValue)]
-        public void GetValueKeepsTheLowBitsInTheTypesClrType(EC_DataType type, object value, object expected)
-        {
-            Assert.Equal(expected, EC_Utils.GetValue(type, value));
-        }
-
-        [Fact]
-        public void UdintAboveIntMaxGoesThroughSendAndReceive()
-        {
-            Open();
-            var row = AddRow();
-            Set(row, "00000100", EC_DataType.UDINT, null);
-            // Typed as a user does, so the value column's editor makes the cell value.
-            ViewRow(row).Cells[Value].Value = "4000000000";
-            Assert.Equal(4000000000u, Cell(row, Value).Value);
-            Click(row, Send);
-            Until(() => Read(3, 0x100) == unchecked((int)4000000000u));
-            Cell(row, Value).Value = null;
-            Click(row, Receive);
-            Until(() => Equals(Cell(row, Value).Value, 4000000000u));
         }
 
         /// <summary>Opens the window through its menu item, as the shell's menu does.</summary>

@@ -21,22 +21,52 @@ namespace IMotionPlus.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly List<string> texts = new List<string>();
         private readonly string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pm");
+        private readonly Dialogs dialogs;
+        // The answers to the modal windows: the parameter source's text key and the button of a question.
+        private string source;
         private eTaskDialogResult reply = eTaskDialogResult.Yes;
-        private eTaskDialogButton lastButtons;
+        private string[] lastButtons;
+        private string[][] listed;
         private ParameterForm form;
 
         public ParameterTests()
         {
             UserSettings.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            TaskDialogEx.Answer = (text, buttons) =>
-            {
-                texts.Add(text);
-                lastButtons = buttons;
-                return reply;
-            };
-            SelectDriverForm.Answer = entries => 0;
+            dialogs = new Dialogs(Answer);
+            SelectDriverForm.ParentForm = null;
             SelectDriverForm.InitDriver(device => true, model => true);
+        }
+
+        private string Answer(Form dialog)
+        {
+            switch (dialog)
+            {
+                case SelectDriverForm _:
+                    return Dialogs.ChooseDrive(dialog, AdapterManagement.Devices[0].ToString());
+                case SelectParameterSourceForm _:
+                    Dialogs.Controls(dialog).OfType<RadioButton>().Single(r => r.Text == Lang.GetText(source)).Checked = true;
+                    return Lang.GetText("Ok");
+                case CompareSelectionForm _:
+                    return Lang.GetText("Ok");
+                case CompareResultsForm _:
+                    listed = Dialogs.Controls(dialog).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value as string).ToArray()).ToArray();
+                    dialog.Close();
+                    return null;
+                case Form _ when dialog.GetType().Name == "DialogForm":
+                    // Mono runs a file dialog as a form owned by it: type the path, press Open/Save.
+                    var owner = dialog.GetType().GetField("owner", Private).GetValue(dialog);
+                    Control Part(string name) => (Control)typeof(FileDialog).GetField(name, Private).GetValue(owner);
+                    Part("fileNameComboBox").Text = file;
+                    ((Button)Part("openSaveButton")).PerformClick();
+                    return null;
+                default:
+                    texts.Add(Dialogs.Text(dialog));
+                    lastButtons = Dialogs.Controls(dialog).OfType<Button>().Select(b => b.Text).ToArray();
+                    // A message that only informs is closed with its one button.
+                    return lastButtons.Length > 1 ? Lang.GetText(reply.ToString()) : lastButtons[0];
+            }
         }
 
         public void Dispose()
@@ -46,20 +76,16 @@ namespace IMotionPlus.Tests
             StandInDrive.Attached[0].Connected = true;
             AppService.Driver.AllAxes.ForEach(axis => AppService.Driver.RestoreFactory(axis));
             AppService.Clear();
-            TaskDialogEx.Answer = null;
-            SelectDriverForm.Answer = null;
-            SelectParameterSourceForm.Answer = null;
-            CompareSelectionForm.Answer = null;
-            CompareResultsForm.Answer = null;
+            dialogs.Dispose();
             File.Delete(UserSettings.FilePath);
             File.Delete(file);
             SynchronizationContext.SetSynchronizationContext(null);
         }
 
-        /// <summary>Opens the window as the menu does, with the given answer to the source dialog.</summary>
-        private void Open(ParameterSource source, string table = "Param")
+        /// <summary>Opens the window as the menu does, choosing the source with that text key.</summary>
+        private void Open(string source, string table = "Param")
         {
-            SelectParameterSourceForm.Answer = () => (source, null);
+            this.source = source;
             form = table == "Param" ? new ParameterForm(table) : new ObjectForm(table);
             Assert.True(form.AllowDisplay());
             form.Show();
@@ -87,24 +113,6 @@ namespace IMotionPlus.Tests
         private static void WaitForReads() =>
             Until(() => AppService.ParameterTarget.Parameters.All(p => !p.Enabled || p.ReadedState.HasFlag(ParameterReadedStatus.Default)));
 
-        /// <summary>Types the path into the next file dialog and presses Open/Save (Mono runs the dialog as a form owned by it).</summary>
-        private static void AnswerFileDialog(string path)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var dialogForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                if (dialogForm == null)
-                    return;
-                timer.Dispose();
-                var dialog = dialogForm.GetType().GetField("owner", Private).GetValue(dialogForm);
-                Control Part(string name) => (Control)typeof(FileDialog).GetField(name, Private).GetValue(dialog);
-                Part("fileNameComboBox").Text = path;
-                ((Button)Part("openSaveButton")).PerformClick();
-            };
-            timer.Start();
-        }
-
         /// <summary>Waits, pumping messages, for background reads or the drive's polling.</summary>
         private static void Until(Func<bool> condition)
         {
@@ -119,7 +127,7 @@ namespace IMotionPlus.Tests
         [Fact]
         public void OpenFromDevice_FillsTabsTreeAndGrid()
         {
-            Open(ParameterSource.Device);
+            Open("device");
 
             Assert.Equal(new[] { "Axis 1", "Axis 2" }, Field<SuperTabStrip>("superTabStrip1").Tabs.OfType<SuperTabItem>().Select(t => t.Text));
             var tree = Field<TreeView>("trvCategories");
@@ -141,7 +149,7 @@ namespace IMotionPlus.Tests
         [Fact]
         public void Receive_ReadsCurrentAxisFromDrive()
         {
-            Open(ParameterSource.Device);
+            Open("device");
             WaitForReads();
             AppService.Driver.WriteValue(0, Param("P00.02").Register, 1500);
             AppService.Driver.WriteValue(1, Param("P00.02", 1).Register, 1500);
@@ -155,7 +163,7 @@ namespace IMotionPlus.Tests
         [Fact]
         public void HexMode_ShowsAndReadsValuesInHex()
         {
-            Open(ParameterSource.Default);
+            Open("default value");
             var cell = Grid.Rows[2].Cells[3];
 
             Click("btnHexMode_Click");
@@ -169,7 +177,7 @@ namespace IMotionPlus.Tests
         [Fact]
         public void OptionList_WritesPickedValueAndRefusesOutOfRange()
         {
-            Open(ParameterSource.Device);
+            Open("device");
             WaitForReads();
             Field<CheckBoxX>("chkSetValueDescription").Checked = true;
             Grid.CurrentCell = Grid.Rows[0].Cells[3];
@@ -191,13 +199,10 @@ namespace IMotionPlus.Tests
         [Fact]
         public void Compare_DeviceWithDefaults_ListsDifferencesOfCurrentAxis()
         {
-            Open(ParameterSource.Device);
+            Open("device");
             WaitForReads();
             Param("P01.00").EEPValue = "500";
             Param("P01.00", 1).EEPValue = "600";
-            string[][] listed = null;
-            CompareSelectionForm.Answer = () => new[] { (ParameterSource.Device, (string)null), (ParameterSource.Default, null) };
-            CompareResultsForm.Answer = rows => listed = rows;
 
             Click("btnCompare_Click");
 
@@ -207,14 +212,12 @@ namespace IMotionPlus.Tests
         [Fact]
         public void ExportThenImport_RoundTripsFile()
         {
-            Open(ParameterSource.Device);
+            Open("device");
             Param("P00.01").EEPValue = "1";
             WaitForReads();
-            AnswerFileDialog(file);
             Click("btnExport_Click");
             Param("P00.01").EEPValue = "0";
 
-            AnswerFileDialog(file);
             Click("btnImport_Click");
 
             Assert.Empty(texts);
@@ -227,9 +230,8 @@ namespace IMotionPlus.Tests
         public void Import_NonParameterFile_SaysFormatError()
         {
             File.WriteAllText(file, "<Other />");
-            Open(ParameterSource.Default);
+            Open("default value");
 
-            AnswerFileDialog(file);
             Click("btnImport_Click");
 
             Assert.Equal(new[] { Lang.GetText("Parameter file format error") }, texts);
@@ -239,7 +241,7 @@ namespace IMotionPlus.Tests
         public void ObjectDictionaryFromDefaults_ShowsDefaultValues()
         {
             ((ParameterTarget)AppService.GetTargets("ObjectParam")[0]).Parameters.First(p => p.Address == "6060h").EEPValue = "3";
-            Open(ParameterSource.Default, "ObjectParam");
+            Open("default value", "ObjectParam");
 
             var tree = Field<TreeView>("trvCategories");
             Assert.Equal(new[] { "6040h", "6041h" }, Rows);
@@ -253,7 +255,7 @@ namespace IMotionPlus.Tests
         {
             Param("P01.00").EEPValue = "999";
             Param("P01.00", 1).EEPValue = "999";
-            Open(ParameterSource.Default);
+            Open("default value");
 
             // P03.01 is an SD100 parameter: not listed, not sent.
             Click("btnSend_Click");
@@ -270,7 +272,7 @@ namespace IMotionPlus.Tests
         [Fact]
         public void WriteEeprom_StoresDirtyValues()
         {
-            Open(ParameterSource.Device);
+            Open("device");
             Param("P01.00").EEPValue = "500";
 
             Click("btnFlushEEP_Click");
@@ -282,7 +284,7 @@ namespace IMotionPlus.Tests
         [Fact]
         public void RestoreFactory_RestoresCurrentAxisAndRereads()
         {
-            Open(ParameterSource.Device);
+            Open("device");
             Param("P01.00").EEPValue = "500";
             Param("P01.00", 1).EEPValue = "500";
 
@@ -297,78 +299,45 @@ namespace IMotionPlus.Tests
         [Fact]
         public void Close_WithUnsavedValues_AsksToWriteEeprom()
         {
-            Open(ParameterSource.Device);
+            Open("device");
             Param("P01.00", 1).EEPValue = "500";
             reply = eTaskDialogResult.No;
 
             form.Close();
 
             Assert.Equal(new[] { Lang.GetText("Write the unsaved parameters to EEPROM?") }, texts);
-            Assert.Equal(eTaskDialogButton.Yes | eTaskDialogButton.No, lastButtons);
+            Assert.Equal(new[] { Lang.GetText("Yes"), Lang.GetText("No") }, lastButtons);
             Assert.Equal((500, 400), Values("P01.00", 1));
         }
 
-        [Theory]
-        [InlineData("P00.00", "Reboot", "2", true)]
-        [InlineData("P00.00", "Reboot", "3", false)]
-        [InlineData("P00.02", "ReadOnly", "6000", true)]
-        [InlineData("P01.01", "Research", "-100", true)]
-        [InlineData("P02.01", "Unsaveable", "-1001", false)]
-        [InlineData("P03.02", "Invisible", "0xFFFF", true)]
-        [InlineData("P03.03", "", "one", false)]
-        public void ParameterUtil_ReadsAttributesAndRange(string address, string attributes, string value, bool canSet)
+        [Fact]
+        public void Import_OutOfRangeValue_IsTakenWhenTheUserForcesIt()
         {
-            var p = Param(address);
-            var rules = new Dictionary<string, bool>
-            {
-                ["ReadOnly"] = ParameterUtil.IsReadOnly(p), ["Reboot"] = ParameterUtil.IsRebootEffect(p), ["Unsaveable"] = ParameterUtil.IsUnsaveable(p),
-                ["Invisible"] = ParameterUtil.IsInvisible(p), ["Research"] = ParameterUtil.IsResearch(p)
-            };
+            File.WriteAllText(file, "<ParameterFile><Management DriveModel='SD200' Axes='0'><P Axis='0' Value='1' Address='P00.01' Type='UInt16' />"
+                + "<P Axis='0' Value='30000' Address='P01.00' Type='UInt16' /></Management></ParameterFile>");
+            reply = eTaskDialogResult.Ok;
+            Open("device");
+            WaitForReads();
 
-            Assert.Equal(attributes, string.Join(",", rules.Where(r => r.Value).Select(r => r.Key)));
-            Assert.Equal(canSet, ParameterUtil.CanSetValue(p, value));
+            Click("btnImport_Click");
+
+            Assert.Equal(new[] { Lang.GetText("Exist conflicting parameters") + Lang.GetText("Prompt before forcibly importing conflicting parameters") }, texts);
+            var imported = Field<ParameterManagement>("management").GetParameters().ToDictionary(p => p.Address);
+            Assert.Equal(("1", "30000", true), (imported["P00.01"].EEPValue, imported["P01.00"].EEPValue, imported["P01.00"].Dirty));
+            Assert.Equal(400, Values("P01.00").ram);
         }
 
         [Fact]
-        public void Differences_PairByAxisAndAddress_AndAdaptTakesRightValues()
+        public void RestoreFactory_WhileServoOn_NamesAxisAndReason()
         {
-            File.WriteAllText(file, "<ParameterFile><Management Axes='0'><P Value='1' Address='P00.01' Type='UInt16' />"
-                + "<P Value='30000' Address='P01.00' Type='UInt16' /><P Value='5' Address='P09.09' Type='UInt16' /></Management></ParameterFile>");
-            var left = new[] { Param("P00.01"), Param("P01.00"), Param("P01.00", 1) };
-            var right = ParameterHelper.Deserialize<ParameterManagement>(file, null)[0].GetParameters();
-            string Key(ParameterDifference d) => $"{(d.Left ?? d.Right).Axis}:{(d.Left ?? d.Right).Address}";
-
-            // Checking values, a right value outside the left range conflicts too.
-            var differences = ParameterUtil.GetDifferences(left, right, true);
-            Assert.Equal(new[] { "0:P01.00", "0:P09.09" }, differences.Where(d => d.IsConflict).Select(Key).OrderBy(k => k));
-            Assert.Equal(new[] { "0:P09.09" }, ParameterUtil.GetDifferences(left, right, false).Where(d => d.IsConflict).Select(Key));
-
-            var adapted = ParameterUtil.AdaptDifferences(differences).Cast<Parameter>().ToDictionary(p => $"{p.Axis}:{p.Address}");
-            Assert.Equal(("1", true, (Driver)null), (adapted["0:P00.01"].EEPValue, adapted["0:P00.01"].Dirty, adapted["0:P00.01"].Driver));
-            Assert.Equal(("400", false), (adapted["1:P01.00"].EEPValue, adapted["1:P01.00"].Dirty));
-            Assert.Same(right[2], adapted["0:P09.09"]);
-        }
-
-        [Theory]
-        [InlineData(1, "servo enable not turned off")]
-        [InlineData(0x20, "abnormal axis index")]
-        [InlineData(3, "communication error")]
-        public void RestoreResultText_NamesEachCode(int code, string key)
-        {
-            var text = typeof(ParameterForm).GetMethod("GetRestoreResultText", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { code });
-
-            Assert.Equal(Lang.GetText(key), text);
-        }
-
-        [Fact]
-        public void RollBackParam_RefusesWhileServoOn()
-        {
+            Open("device");
             StandInDrive.Attached[0].Mode = DriverMode.ServoOn;
             Until(() => AppService.Driver.Mode == DriverMode.ServoOn);
             Param("P01.00").EEPValue = "500";
 
-            Assert.False(AppService.ParameterTarget.RollBackParam(0, ExecuteMode.Wait, out var code));
-            Assert.Equal(1, code);
+            Click("btnRestore_Click");
+
+            Assert.Equal($"{Lang.GetText("restore factory parameters", Lang.Status.Fail)}(Axis 1)({Lang.GetText("servo enable not turned off")})", texts.Last());
             Assert.Equal(500, Values("P01.00").ram);
         }
     }

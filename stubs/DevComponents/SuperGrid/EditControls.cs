@@ -9,10 +9,6 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// </summary>
     public interface IGridCellEditControl
     {
-        /// <summary>
-        /// The cell the editor works on.
-        /// </summary>
-        GridCell EditorCell { get; set; }
     }
 
     /// <summary>
@@ -20,8 +16,6 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// </summary>
     public class GridTextBoxXEditControl : TextBox, IGridCellEditControl
     {
-        public GridCell EditorCell { get; set; }
-
         /// <summary>
         /// The cell value for the text; false refuses the text and keeps the old value.
         /// </summary>
@@ -37,7 +31,6 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// </summary>
     public class GridComboBoxExEditControl : ComboBox, IGridCellEditControl
     {
-        public GridCell EditorCell { get; set; }
     }
 
     /// <summary>
@@ -45,7 +38,6 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// </summary>
     public class GridLabelXEditControl : Control, IGridCellEditControl
     {
-        public GridCell EditorCell { get; set; }
     }
 
     /// <summary>

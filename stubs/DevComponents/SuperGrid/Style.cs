@@ -5,7 +5,6 @@ namespace DevComponents.DotNetBar.SuperGrid
 {
     public enum ColumnSortMode
     {
-        Single,
         None
     }
 
@@ -58,7 +57,6 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
 {
     public enum Alignment
     {
-        NotSet,
         MiddleLeft
     }
 
@@ -71,15 +69,11 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
         public Padding(int left, int top, int right, int bottom)
         {
             Left = left;
-            Top = top;
             Right = right;
-            Bottom = bottom;
         }
 
         public int Left { get; set; }
-        public int Top { get; set; }
         public int Right { get; set; }
-        public int Bottom { get; set; }
     }
 
     public class CellVisualStyle
