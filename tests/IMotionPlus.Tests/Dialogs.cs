@@ -37,7 +37,7 @@ namespace IMotionPlus.Tests
         /// <summary>The message of a TaskDialogEx window.</summary>
         public static string Text(Form form) => Controls(form).OfType<Label>().First().Text;
 
-        /// <summary>Chooses the entry of SelectDriverForm's list (null: none); returns the button to click.</summary>
+        /// <summary>Chooses the entry of SelectDriverForm's list (null cancels); returns the button to click.</summary>
         public static string ChooseDrive(Form form, string entry)
         {
             if (entry == null)
