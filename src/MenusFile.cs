@@ -82,19 +82,35 @@ namespace IMotionPlus
 
 			AppService.AlarmTarget.Export(root);
 
-			xml.Save("C:\\Users\\operator\\Desktop\\program.lll");
+			xml.Save(AlarmFile);
 		}
+
+		/// <summary>The alarm file on the current user's desktop.</summary>
+		static string AlarmFile => System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "program.lll");
 
 		//> Import: Imports the alarm configuration from an XML file.
 		void Import()
 		{
 			var xml = new System.Xml.XmlDocument();
-			// Load throws if the file is absent or is not well-formed XML.
-			xml.Load("C:\\Users\\operator\\Desktop\\program.lll");
+			// An absent file, one that is not well-formed XML or one without a Program element
+			// imports nothing and says so.
+			try
+			{
+				xml.Load(AlarmFile);
+			}
+			catch (Exception ex)
+			{
+				LogHelper.Error(ex.GetBaseMessage());
+				TaskDialogEx.Info(Lang.GetText("import", Lang.Status.Fail));
+				return;
+			}
 
-			// The indexer returns null when no Program element exists, and that null is handed to
-			// the alarm target.
 			var root = xml.GetElementsByTagName("Program")[0];
+			if (root == null)
+			{
+				TaskDialogEx.Info(Lang.GetText("import", Lang.Status.Fail));
+				return;
+			}
 
 			AppService.AlarmTarget.Import(root);
 		}

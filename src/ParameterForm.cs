@@ -53,6 +53,10 @@ namespace IMotionPlus
         private string directory2;
         private Parameter[] recentlyDisplayedRowParameters = new Parameter[0];
         private FormConfig formConfig = new FormConfig();
+        /// <summary>
+        /// The one bold font that marks unsaved values, shared by every row on every refresh.
+        /// </summary>
+        private static readonly Font dirtyFont = new Font("Tahoma", 12, FontStyle.Bold);
 
         private class TreeInfo
         {
@@ -793,7 +797,7 @@ namespace IMotionPlus
                         // Bold marks a value that has changed but is not yet saved. Read-only
                         // values are never bold.
                         if (!ParameterUtil.IsReadOnly(p) && p.Dirty)
-                            row.Cells[column.Index].Style.Font = new Font("Tahoma", 12, FontStyle.Bold);
+                            row.Cells[column.Index].Style.Font = dirtyFont;
                         else
                             row.Cells[column.Index].Style.Font = null;
                         //属性为灰色字体表示未读到，参数未实际生效

@@ -86,8 +86,9 @@ namespace IMotionPlus
                 var dataValue = await ReceiveParameter(dataType, address);
                 // On a failed read the value cell is set to null.
                 row.Cells[columnValue].Value = dataValue;
-                // Marks the row unchanged, since its value now matches the drive.
-                row.RowDirty = false;
+                // Marks the row unchanged only when its value now matches the drive.
+                if (dataValue != null)
+                    row.RowDirty = false;
             }
         }
         private async void Send_Click(object sender, EventArgs e)
@@ -191,9 +192,7 @@ namespace IMotionPlus
 
             public override bool Equals(object obj)
             {
-                // Equality is decided by hash codes alone, so any two items with equal hashes
-                // count as equal.
-                return obj != null && obj is FormItem item && GetHashCode() == item.GetHashCode();
+                return obj != null && obj is FormItem item && Name == item.Name && Address == item.Address && DataType == item.DataType;
             }
         }
     }

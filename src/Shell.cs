@@ -260,6 +260,8 @@ namespace IMotionPlus
 
         private void Driver_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
+            // The labels are set on the UI thread, like the other driver handlers do.
+            if (InvokeRequired) { BeginInvoke(new Action(() => Driver_PropertyChanged(sender, e))); return; }
             var d = sender as Driver;
             switch (e.PropertyName)
             {
@@ -389,7 +391,7 @@ namespace IMotionPlus
             // broadcast header to read.
             base.WndProc(ref msg);
             if (SelectDriverForm.Instance.Visible || msg.Msg != ShellNative.WM_DEVICECHANGE
-                || msg.LParam.ToInt32() == 0) { return; }
+                || msg.LParam == IntPtr.Zero) { return; }
 
             var hdr = new ShellNative.DevBroadcastHdr();
             Marshal.PtrToStructure(msg.LParam, hdr);//转成结构体

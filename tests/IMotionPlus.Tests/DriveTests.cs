@@ -17,25 +17,33 @@ namespace IMotionPlus.Tests
     public class DriveTests : IDisposable
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        // MenusFile's fixed file name; under Mono a plain file in the current folder.
-        private const string AlarmFile = "C:\\Users\\operator\\Desktop\\program.lll";
         private readonly StandInDrive drive = StandInDrive.Attached[0];
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly string currentFolder = Environment.CurrentDirectory;
         private readonly SynchronizationContext context = SynchronizationContext.Current;
         private readonly Dialogs dialogs;
         private readonly Shell shell;
         // The drive list's entry to choose; null cancels.
         private string entry;
+        // The messages the program showed.
+        private readonly List<string> texts = new List<string>();
+
+        // MenusFile's file on the desktop, which XDG_DESKTOP_DIR points at for Mono.
+        private string AlarmFile => Path.Combine(folder, "program.lll");
 
         public DriveTests()
         {
             Directory.CreateDirectory(folder);
             UserSettings.FilePath = Path.Combine(folder, "Settings.xml");
-            Environment.CurrentDirectory = folder;
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", folder);
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // The shell's start-up detection finds the attached drive; the user cancels it.
-            dialogs = new Dialogs(form => form is SelectDriverForm ? Dialogs.ChooseDrive(form, entry) : Lang.GetText("Ok"));
+            dialogs = new Dialogs(form =>
+            {
+                if (form is SelectDriverForm)
+                    return Dialogs.ChooseDrive(form, entry);
+                texts.Add(Dialogs.Text(form));
+                return Lang.GetText("Ok");
+            });
             shell = new Shell();
             shell.Show();
             Application.DoEvents();
@@ -54,7 +62,7 @@ namespace IMotionPlus.Tests
                 drive.Memory.Alarms[axis] = new List<int>();
                 drive.Memory.Masks[axis] = new List<int>();
             }
-            Environment.CurrentDirectory = currentFolder;
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
             SynchronizationContext.SetSynchronizationContext(context);
             Directory.Delete(folder, true);
         }
@@ -120,6 +128,7 @@ namespace IMotionPlus.Tests
             AppService.Driver.WriteAlarmMask(0, new[] { 17, 21 });
             AppService.Driver.WriteAlarmMask(1, new[] { 5 });
             Click("export");
+            Assert.True(File.Exists(AlarmFile));
 
             ConnectAttached();
             AppService.Driver.WriteAlarmMask(0, new[] { 9 });
@@ -145,16 +154,20 @@ namespace IMotionPlus.Tests
             Assert.Equal(opens, Panel.Controls.OfType<AlarmForm>().Any());
         }
 
-        [Fact]
-        public void Import_FileWithoutProgram_ChangesNothing()
+        [Theory]
+        [InlineData(null)]
+        [InlineData("<Other><AlarmMask><Axis Id=\"0\" Codes=\"17\" /></AlarmMask></Other>")]
+        public void Import_MissingOrUnusableFile_ChangesNothingAndSaysSo(string content)
         {
             ConnectAttached();
             AppService.Driver.WriteAlarmMask(0, new[] { 9 });
-            File.WriteAllText(AlarmFile, "<Other><AlarmMask><Axis Id=\"0\" Codes=\"17\" /></AlarmMask></Other>");
+            if (content != null)
+                File.WriteAllText(AlarmFile, content);
 
             Click("import");
 
             Assert.Equal(new[] { 9 }, AppService.Driver.ReadAlarmMask(0));
+            Assert.Equal(new[] { Lang.GetText("import", Lang.Status.Fail) }, texts);
         }
     }
 }
