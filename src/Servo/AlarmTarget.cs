@@ -30,12 +30,10 @@ namespace Bravevia.IMotion.Servo
             }
         }
 
-        /// <summary>Reads the masks written by Export back into the drive; a null root changes nothing.</summary>
+        /// <summary>Reads the masks written by Export back into the drive.</summary>
         public void Import(XmlNode root)
         {
-            var nodes = root?.SelectNodes("AlarmMask/Axis");
-            if (nodes == null) return;
-            foreach (XmlElement node in nodes)
+            foreach (XmlElement node in root.SelectNodes("AlarmMask/Axis"))
             {
                 if (!byte.TryParse(node.GetAttribute("Id"), out var axis) || !Driver.AllAxes.Contains(axis)) continue;
                 Driver.WriteAlarmMask(axis, node.GetAttribute("Codes").Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(int.Parse));
